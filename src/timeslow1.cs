@@ -13,11 +13,10 @@ public class timeslow1 : MonoBehaviour
     }
     void Update()
     {
-        // Nothing resets enemydied, so while it stays true the sound replays and Invoke is queued
-        // again every frame.
+        // Cleared once handled, so the win sound plays once and a single Invoke ends the slow motion.
         if(enemydied)
         {
-            
+            enemydied = false;
             mp.win();
             // Half speed for about 2 real seconds, because the 1-second Invoke delay is measured
             // in scaled time.
