@@ -21,6 +21,7 @@ public static class Program
     public static void Main(string[] args)
     {
         Start(args.Length > 0 ? int.Parse(args[0]) : 0);
+        Command("-");
         string line;
         while (!Application.quitRequested && (line = Console.ReadLine()) != null)
             Console.WriteLine(Command(line) ?? Status());
