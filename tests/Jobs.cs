@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -71,7 +72,9 @@ public class Jobs : Play
     [Fact]
     public void Volume()
     {
+        typeof(MusicControl).GetField("IsFirstGame", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         Start(0);
+        Assert.Equal(1, MusicControl.MC.BakcSource.volume);
         Assert.NotNull(Program.Command("drag Volume 0.4"));
         Lines("click SceneVolume", "drag Volume 0.4", "-");
         Assert.Equal(0.4f, MusicControl.MC.BakcSource.volume);

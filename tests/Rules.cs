@@ -46,6 +46,15 @@ public class Rules : Play
     }
 
     [Fact]
+    public void TheWinTriggerOfSceneTwoEndsLikeADeath()
+    {
+        Start(2);
+        Lines("a 50");
+        Assert.Equal(0, PlayerHealth.health);
+        Assert.Equal(2, UI.RemakeNumber);
+    }
+
+    [Fact]
     public void TheCursorStaysWithoutAGamepad()
     {
         Start(0);

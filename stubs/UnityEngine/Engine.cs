@@ -128,7 +128,7 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float realtimeSinceStartup { get; private set; }
+        internal static float realtimeSinceStartup { get; private set; }
 
         internal static void Tick()
         {

@@ -159,7 +159,7 @@ namespace UnityEngine
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Quaternion rotation;
 
-        public Vector3 lossyScale => parent == null ? localScale : Scale(parent.lossyScale, localScale);
+        internal Vector3 lossyScale => parent == null ? localScale : Scale(parent.lossyScale, localScale);
 
         /// <summary>Children keep their place relative to their parent, so they move with it.</summary>
         public Vector3 position

@@ -17,11 +17,10 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public Vector2 size = new Vector2(1, 1);
-        public Vector2 offset;
         public bool isTrigger;
 
         /// <summary>The body on this object or the nearest parent that has one.</summary>
-        public Rigidbody2D attachedRigidbody
+        internal Rigidbody2D attachedRigidbody
         {
             get
             {
@@ -36,14 +35,7 @@ namespace UnityEngine
 
         internal Vector2 Min => Center - Half;
         internal Vector2 Max => Center + Half;
-        Vector2 Center
-        {
-            get
-            {
-                Vector3 p = transform.position, s = transform.lossyScale;
-                return new Vector2(p.x + offset.x * s.x, p.y + offset.y * s.y);
-            }
-        }
+        Vector2 Center => transform.position;
         Vector2 Half => new Vector2(System.Math.Abs(size.x * transform.lossyScale.x) / 2, System.Math.Abs(size.y * transform.lossyScale.y) / 2);
     }
 
