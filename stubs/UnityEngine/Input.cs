@@ -69,7 +69,7 @@ namespace UnityEngine.InputSystem
         public void Enable()
         {
             if (enabled.Contains(this)) return;
-            value = Read(false);
+            value = Released;
             enabled.Add(this);
         }
 
@@ -78,8 +78,8 @@ namespace UnityEngine.InputSystem
         /// <summary>Started on press, performed on press and change, canceled on release.</summary>
         internal void Update()
         {
-            object now = Read(true);
-            bool was = !value.Equals(Read(false)), on = !now.Equals(Read(false)), changed = !now.Equals(value);
+            object now = Read();
+            bool was = !value.Equals(Released), on = !now.Equals(Released), changed = !now.Equals(value);
             value = now;
             CallbackContext context = new CallbackContext { value = now };
             if (on && !was) Engine.Safely(() => started?.Invoke(context));
@@ -87,11 +87,13 @@ namespace UnityEngine.InputSystem
             if (!on && was) Engine.Safely(() => canceled?.Invoke(context));
         }
 
-        object Read(bool live)
+        object Released => parts.Count > 0 ? Vector2.zero : (object)0f;
+
+        object Read()
         {
-            float Part(string name) => live && parts.ContainsKey(name) && Input.Held(parts[name]) ? 1 : 0;
+            float Part(string name) => parts.ContainsKey(name) && Input.Held(parts[name]) ? 1 : 0;
             if (parts.Count > 0) return new Vector2(Part("Right") - Part("Left"), Part("Up") - Part("Down"));
-            return live && keys.Exists(Input.Held) ? 1f : 0f;
+            return keys.Exists(Input.Held) ? 1f : 0f;
         }
 
         static string Key(string binding) => binding.Substring(binding.LastIndexOf('/') + 1);

@@ -30,7 +30,6 @@ namespace UnityEngine
             }
         }
 
-        internal bool live => enabled && gameObject.activeInHierarchy;
         internal bool OnStaticBody => attachedRigidbody == null || attachedRigidbody.bodyType == RigidbodyType2D.Static;
 
         internal Vector2 Min => Center - Half;
