@@ -37,6 +37,7 @@ public class PlayerMove : MonoBehaviour
     public static bool ISscene1 = true;
 
     private bool ESC;
+    private bool CanJumpBeforePause, CanDoubleJumpBeforePause;
 
     public GameObject NPCUI;
     public GameObject KAERU;
@@ -315,8 +316,9 @@ public class PlayerMove : MonoBehaviour
             {
                 ESC=true;
 
-                // Pausing clears both jump flags; resuming sets both back to true whatever they
-                // were before.
+                // Pausing clears both jump flags; resuming gives back what they were before.
+                CanJumpBeforePause = CanJump;
+                CanDoubleJumpBeforePause = CanDoubleJump;
                 CanJump = false;
                 CanDoubleJump = false;
                 ispause = true;
@@ -330,8 +332,8 @@ public class PlayerMove : MonoBehaviour
             {
                 ESC=false;
 
-                CanJump = true;
-                CanDoubleJump = true;
+                CanJump = CanJumpBeforePause;
+                CanDoubleJump = CanDoubleJumpBeforePause;
                 ispause =false;
                 SETUI.SetActive(false);
                 UISHOW =false;
