@@ -76,6 +76,8 @@ public class SceneChange : MonoBehaviour
         if (toblack)
         {
             isfader = true;
+            // A new fade-out takes over from a fade-in still running, so the two don't cancel.
+            comebackAlpha = false;
             // Example: a speed of 2 reaches full black in about half a second at one step per
             // frame.
             alpha += toblackspeed * Time.deltaTime;
