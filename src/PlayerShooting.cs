@@ -5,8 +5,7 @@ public class PlayerShooting : MonoBehaviour
 {
     
     /// <summary>
-    /// The remaining throws. They are static and set here once, so only these initial values limit
-    /// throws, not the Start reset.
+    /// The remaining throws. They are static, so Start sets them again on each scene load.
     /// </summary>
     public static int Banana=1;
     public static int Apple = 1;
@@ -53,11 +52,13 @@ public class PlayerShooting : MonoBehaviour
     void Start()
     {
         
-        // Resets only the displayed counts, not Banana, Apple and Pineapple, so they can differ
-        // after a reload.
+        // Resets the stock and the displayed counts together, so they agree after a reload.
         FruitsPineapple =4;
         FruitsApple = 1;
         FruitsBanana = 1;
+        Pineapple = 4;
+        Apple = 1;
+        Banana = 1;
 
         mp=GameObject.Find("MusicPlayer").GetComponent<MusicPlayer>();
 

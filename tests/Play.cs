@@ -17,8 +17,6 @@ public abstract class Play
         typeof(SceneChange).GetField("alpha", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
         typeof(SceneChange).GetField("comebackAlpha", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         PlayerMove.CanJump = true;
-        PlayerShooting.Banana = PlayerShooting.Apple = 1;
-        PlayerShooting.Pineapple = 4;
         FruitsToPlayer.DesApple = false;
         pedalmove.IsScene0 = true;
         timeslow1.enemydied = false;
