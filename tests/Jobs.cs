@@ -31,7 +31,7 @@ public class Jobs : Play
         Assert.Equal(new[] { "Jump1" }, AudioSource.played);
         Lines("- 10", "space");
         Assert.InRange(Player.rb.velocity.y, 9, 10);
-        Lines("- 5", "space");
+        Lines("- 5", "escape", "-", "escape", "space");
         Assert.True(Player.rb.velocity.y < 9);
         Assert.Equal(2, AudioSource.played.Count);
         Lines("- 60");
@@ -104,6 +104,9 @@ public class Jobs : Play
         Assert.Null(Find("Pineapple"));
         Assert.Equal(4, PlayerShooting.Pineapple);
         Assert.Equal("X4", Text("ThrowPineapples"));
+        Start(3);
+        Lines("mouse0");
+        Assert.NotNull(Find("Banana"));
     }
 
     [Fact]
@@ -214,7 +217,9 @@ public class Jobs : Play
         Lines("escape", "click SceneMine", "- 40");
         Assert.Equal(0, Program.Scene);
         Assert.Equal(3, UI.RemakeNumber);
-        Lines("click Exit");
+        Lines("click Scene2", "- 40");
+        Assert.Equal(2, Program.Scene);
+        Lines("- 30", "escape", "click Exit");
         Assert.True(Application.quitRequested);
     }
 
