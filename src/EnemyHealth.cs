@@ -17,13 +17,13 @@ public class EnemyHealth : MonoBehaviour
     }
     void Update()
     {
-        // Zero health keeps the enemy alive but speeds it to 14; only one more hit, reaching -1,
-        // defeats it.
+        // Zero health keeps the enemy alive but speeds it to 14; one more hit, reaching -1 or
+        // below, defeats it.
         if(Health == 0)
         {
             Enemy.instance.speed = 14;
         }
-        if(Health == -1)
+        if(Health <= -1)
         {
             mp.win();
             timeslow1.enemydied = true;

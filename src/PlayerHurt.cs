@@ -37,9 +37,9 @@ public class PlayerHurt : MonoBehaviour
                 IsIn=false;
             }
         }
-        // Checks for exactly 0 every frame, so the freeze code runs again on each frame while
-        // health stays 0.
-        if (PlayerHealth.health == 0)
+        // Checks every frame, so the freeze code runs again on each frame while health stays at
+        // 0 or below.
+        if (PlayerHealth.health <= 0)
         {
             PlayerMove.instance.ispause = true;
             PlayerMove.instance.Ani.SetTrigger("Health");
