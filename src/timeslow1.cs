@@ -18,9 +18,9 @@ public class timeslow1 : MonoBehaviour
         {
             enemydied = false;
             mp.win();
-            // Half speed for about 2 real seconds, because the 1-second Invoke delay is measured
-            // in scaled time.
-            Time.timeScale = 0.5f;
+            // Slows to the set time scale (half speed by default, for about 2 real seconds),
+            // because the 1-second Invoke delay is measured in scaled time.
+            Time.timeScale = time;
             Invoke("wait",1f);
         }
     }
