@@ -54,10 +54,10 @@ public class NPC : MonoBehaviour
             {
                 
                 IsTalk = false;
-                // Leaving the range always resets to NPCUI1 showing, but EndTheIsTalke is not
-                // reset.
+                // Leaving the range resets to NPCUI1 showing, and the next Talk shows NPCUI again.
                 NPCUI.SetActive(false);
                 NPCUI1.SetActive(true);
+                EndTheIsTalke = true;
             }
         }
     }
