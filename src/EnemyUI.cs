@@ -21,7 +21,7 @@ public class EnemyUI : MonoBehaviour
         text.text = EnemyHealth.Health.ToString() + "/" + health.ToString();
 
         // Becomes negative at -1 health; Image clamps fillAmount to 0..1.
-        Image.GetComponent<Image>().fillAmount = (float)EnemyHealth.Health / (float)health;
+        Image.GetComponent<Image>().fillAmount = (float)EnemyHealth.Health / health;
 
         // Swaps portraits at half health and again at zero; neither swap is undone.
         if (EnemyHealth.Health <= 5)

@@ -109,7 +109,7 @@ public class PlayerShooting : MonoBehaviour
     void ShootBanana()
     {
             
-        GameObject bullet = Instantiate(bulletBanana, firePoint.position, firePoint.rotation);
+        Instantiate(bulletBanana, firePoint.position, firePoint.rotation);
         // Each throw decrements both counters.
         Banana--; 
         FruitsBanana--;
@@ -121,7 +121,7 @@ public class PlayerShooting : MonoBehaviour
     void ShootApple()
     {
             
-        GameObject bulle = Instantiate(bulletApple, firePoint.position, firePoint.rotation);
+        Instantiate(bulletApple, firePoint.position, firePoint.rotation);
         Apple--; 
         FruitsApple--;
 
@@ -131,7 +131,7 @@ public class PlayerShooting : MonoBehaviour
      void ShootPineapple()
     {
             
-        GameObject bulletP = Instantiate(bulletPineapple, firePoint.position, firePoint.rotation);
+        Instantiate(bulletPineapple, firePoint.position, firePoint.rotation);
         Pineapple--; 
         FruitsPineapple--;
 
