@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class EnemyUI : MonoBehaviour
 {
     public static EnemyUI instance;
-    int health;
+    int maxHealth;
     public Text text;
     public GameObject Image;
     public GameObject EnIm1,EnIm2, EnIm3,EnIm4;
@@ -12,16 +12,16 @@ public class EnemyUI : MonoBehaviour
     {
         instance = this;
         // Maximum health; must match the starting value set in EnemyHealth.
-        health = 10;
+        maxHealth = 10;
     }
 
     // Update is called once per frame
     void Update()
     {
-        text.text = EnemyHealth.Health.ToString() + "/" + health.ToString();
+        text.text = EnemyHealth.Health.ToString() + "/" + maxHealth.ToString();
 
         // Becomes negative at -1 health; Image clamps fillAmount to 0..1.
-        Image.GetComponent<Image>().fillAmount = (float)EnemyHealth.Health / health;
+        Image.GetComponent<Image>().fillAmount = (float)EnemyHealth.Health / maxHealth;
 
         // Swaps portraits at half health and again at zero; neither swap is undone.
         if (EnemyHealth.Health <= 5)

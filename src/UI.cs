@@ -31,9 +31,9 @@ public class UI : MonoBehaviour
     void Update()
     {
         
-        PinappleText();
+        FruitsText();
     }
-    private void PinappleText()
+    private void FruitsText()
     {
         scoreText0.text="X"+FruitsPineapple.ToString();
         remakenumber.text = "X"+RemakeNumber.ToString();
