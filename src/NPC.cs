@@ -12,13 +12,13 @@ public class NPC : MonoBehaviour
     /// <summary>
     /// Toggles on each Talk call to alternate between the two UI panels.
     /// </summary>
-    private bool EndTheIsTalke;
+    private bool ShowNPCUI;
 
     // Start is called before the first frame update
     void Start()
     {
         IsTalk = false;
-        EndTheIsTalke=true;
+        ShowNPCUI=true;
     }
 
     // Update is called once per frame
@@ -57,7 +57,7 @@ public class NPC : MonoBehaviour
                 // Leaving the range resets to NPCUI1 showing, and the next Talk shows NPCUI again.
                 NPCUI.SetActive(false);
                 NPCUI1.SetActive(true);
-                EndTheIsTalke = true;
+                ShowNPCUI = true;
             }
         }
     }
@@ -68,10 +68,10 @@ public class NPC : MonoBehaviour
     {
         if(IsTalk ){
             // The two panels are always set opposite each other, so exactly one is shown.
-            NPCUI.SetActive(EndTheIsTalke);
-            EndTheIsTalke=!EndTheIsTalke;
+            NPCUI.SetActive(ShowNPCUI);
+            ShowNPCUI=!ShowNPCUI;
 
-            NPCUI1.SetActive(EndTheIsTalke);
+            NPCUI1.SetActive(ShowNPCUI);
            
             
             

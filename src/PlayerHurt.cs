@@ -11,14 +11,14 @@ public class PlayerHurt : MonoBehaviour
     private float invincibleTime;
     private bool IsIn;
 
-    private TilemapCollider2D box2d;
+    private TilemapCollider2D tilemapCollider;
 
     private MusicPlayer mp;
 
     private bool isGameOver ;
     void Start()
     {
-        box2d = GetComponent<TilemapCollider2D>();
+        tilemapCollider = GetComponent<TilemapCollider2D>();
         mp=GameObject.Find("MusicPlayer").GetComponent<MusicPlayer>();
         isGameOver = false;
     }
@@ -32,7 +32,7 @@ public class PlayerHurt : MonoBehaviour
             if(invincibleTime >= 2f)
             {
                 invincibleTime = 0f;
-                box2d.enabled=true;
+                tilemapCollider.enabled=true;
 
                 IsIn=false;
             }
@@ -70,7 +70,7 @@ public class PlayerHurt : MonoBehaviour
             IsIn =true;
             // Turns off the tilemap collider so that further hits can't land during the 2-second
             // window.
-            box2d.enabled =false ;
+            tilemapCollider.enabled =false ;
         }
     }
 

@@ -25,7 +25,7 @@ public class PlayerMove : MonoBehaviour
     public ParticleSystem PlayerPs;
 
     private MusicPlayer mp;
-    private GameObject mp2;
+    private GameObject movingPlat2;
 
     
 
@@ -80,7 +80,7 @@ public class PlayerMove : MonoBehaviour
 
     void Start()
     {
-        mp2=GameObject.Find("MovingPlat2");
+        movingPlat2=GameObject.Find("MovingPlat2");
         mp=GameObject.Find("MusicPlayer").GetComponent<MusicPlayer>();
         
         // Caps the frame rate at 60, which fixes how often the per-frame code runs.
@@ -108,11 +108,11 @@ public class PlayerMove : MonoBehaviour
         {
            PPs();
         }
-        if(mp2 !=null)
+        if(movingPlat2 !=null)
         {
             // Exact float comparison: the player is unparented only when the platform lands on
             // exactly -7.
-            if(mp2.transform.position.y == -7)
+            if(movingPlat2.transform.position.y == -7)
             {
                 
                 transform.SetParent(null); 
@@ -248,11 +248,11 @@ public class PlayerMove : MonoBehaviour
         if(other.CompareTag("MovingPlat"))
         {
            
-            mp2.GetComponent<Animator>().SetTrigger("Move");
+            movingPlat2.GetComponent<Animator>().SetTrigger("Move");
             
             // Parenting makes the player ride the moving platform; the player is unparented on
             // exit or when the platform lands.
-            transform.SetParent(mp2.GetComponent<Transform>());
+            transform.SetParent(movingPlat2.GetComponent<Transform>());
         }
         if(other.CompareTag("Win2"))
         {
